@@ -71,7 +71,7 @@ public static class Physics
 	{
 		hit = default;
 		bool found = false;
-		foreach (var collider in GameObject.scene.SelectMany(g => g.components.OfType<Collider>()))
+		foreach (var collider in GameObject.All<Collider>())
 			if (collider.Raycast(ray, out var nearer, maxDistance))
 				(hit, maxDistance, found) = (nearer, nearer.distance, true);
 		return found;
@@ -124,6 +124,7 @@ public class GameObject : Object
 	public Light light => GetComponent<Light>();
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public static GameObject Find(string name) => scene.Find(g => g.name == name);
+	internal static IEnumerable<T> All<T>() => scene.SelectMany(g => g.components.OfType<T>());
 }
 
 public class Component : Object
@@ -165,7 +166,7 @@ public class MonoBehaviour : Behaviour
 	{
 		Time.deltaTime = deltaTime;
 		Time.time += deltaTime;
-		foreach (var script in GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+		foreach (var script in GameObject.All<MonoBehaviour>().ToList())
 		{
 			if (started.Add(script))
 			{
@@ -183,7 +184,7 @@ public class MonoBehaviour : Behaviour
 
 public class Camera : Behaviour
 {
-	public static Camera main => GameObject.scene.SelectMany(g => g.components.OfType<Camera>()).FirstOrDefault();
+	public static Camera main => GameObject.All<Camera>().FirstOrDefault();
 }
 
 public class Collider : Component
