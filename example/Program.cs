@@ -52,7 +52,7 @@ public static class Program
 
 	public static string Status() =>
 		$"at {head.transform.position}, walking {head.GetComponent<FPSInputController>().checkAutoWalk}, footsteps {head.GetComponent<AudioSource>().enabled}, " +
-		$"bullets {gun.GetComponent<GunScript>().numberofbullet}, holes {GameObject.scene.Count(g => g.name == "Bullet hole")}";
+		$"bullets {gun.GetComponent<GunScript>().numberofbullet}, holes {GameObject.scene.Count(g => g.name == "Bullet hole")}, flash {gun.light.enabled}";
 
 	public static void Main()
 	{

@@ -22,7 +22,7 @@ public class GunScript : MonoBehaviour
 		}
     void Update() {
 
-			if(muzzleTimer > 0 && muzzleFlash)
+			if(muzzleTimer <= 0 && muzzleFlash)
 			{
 			   
 				muzzleFlash.emit = false;

@@ -8,6 +8,7 @@ public class JobTests
 	[InlineData("look 0 -1 0|look 0 0 1|wait 1", "at (0, 0, 3), walking True, footsteps True")]
 	[InlineData("move 0.5 0|wait 1", "at (0.75, 0, 0), walking False, footsteps False")]
 	[InlineData("fire", "bullets 29, holes 1")]
+	[InlineData("fire|wait 0.06", "flash True")]
 	[InlineData("look 0 1 0|fire", "bullets 29, holes 0")]
 	[InlineData("fire", "bullets 0, holes 30", 31)]
 	[InlineData("fire|wait 7.9", "holes 1")]
