@@ -18,7 +18,7 @@ public class FPSInputController : MonoBehaviour
 	void  Update (){
 
 		// The footstep AudioSource must be on this object; it plays only while auto walking.
-		AudioSource audioHouse = GetComponent<AudioSource>();
+		AudioSource footsteps = GetComponent<AudioSource>();
 		// Get the input vector from kayboard or analog stick
 		Vector3 directionVector;
 		if(!checkAutoWalk)
@@ -33,11 +33,11 @@ public class FPSInputController : MonoBehaviour
 				
 		if(checkAutoWalk)
 		{
-			audioHouse.enabled = true;
+			footsteps.enabled = true;
 		}
 		else
 		{
-			audioHouse.enabled = false;
+			footsteps.enabled = false;
 		}
 				
 		// For example, a stick pushed halfway gives length 0.5, squared to 0.25, so quarter speed.
