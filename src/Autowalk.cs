@@ -29,8 +29,7 @@ public class Autowalk : MonoBehaviour
         bool contact = GetComponent<Collider>().Raycast(head.Gaze, out hit, Mathf.Infinity);
         if (contact && Time.time > delay)
         {
-            GameObject go = GameObject.Find("Head");
-            FPSInputController control = go.GetComponent<FPSInputController>();
+            FPSInputController control = GameObject.Find("Head").GetComponent<FPSInputController>();
             control.checkAutoWalk = !control.checkAutoWalk;
             // A steady gaze can toggle again only after one more second.
             delay = Time.time + 1;
