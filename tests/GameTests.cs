@@ -1,6 +1,6 @@
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	[Theory]
 	[InlineData("look 0 -1 0|wait 0.9", "walking True")]
